@@ -1,0 +1,13 @@
+using UnityEngine;
+
+
+
+	public class AndoidControls : MonoBehaviour {
+
+	
+
+	
+	
+	public void Update () {
+	}
+}

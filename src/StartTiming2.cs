@@ -1,0 +1,411 @@
+using UnityEngine;
+using System;
+using System.Collections;
+
+[System.Serializable]
+public class StartTiming2 : MonoBehaviour 
+{
+		public float Timing;
+		public float Timing2;
+		public bool StartTime;
+		public TextMesh TextTime;
+		public TextMesh TextHi;
+		
+		//Add Score
+		public float Score;
+		public string Name;
+
+		public string name_;
+		public int i;
+		public highscores[]  localScore;
+		public highscores[]  highscore;
+		
+		//show Score
+		public bool showScore;
+		public bool showName;
+		public bool isDone;
+		public int toolbarInt;
+		public string[] toolbarStrings;
+		
+
+		
+		public string linkGetScore;
+		public string linkSetScore;
+		public Rigidbody[]  rigidbodys  ;
+		
+		public StartTiming2()      {
+			name_ = "Your Name";
+			// A value of -1 leaves no tab selected, so no table is drawn until one is clicked.
+			toolbarInt = -1;
+			toolbarStrings = new string[]{"LocalScore", "GlobalScore"};
+			linkGetScore = string.Empty;
+			linkSetScore = string.Empty;
+		}
+		public System.Collections.IEnumerator getHighScores ()
+		{
+			isDone = false;
+			WWW www = new WWW(linkGetScore);
+			yield return www;
+			var oneString = www.text;
+			// The reply is read as name/score pairs split on '/'.
+			string[]  scoreArray = oneString.Split(new char[]{"/"[0]});
+			highscore = new highscores[scoreArray.Length / 2];
+			int v= 0;
+			i = 0;
+			while (i < scoreArray.Length)
+			{
+				highscore[v] = new highscores();
+				highscore[v].name = scoreArray[i];
+				highscore[v].score = float.Parse(scoreArray[i + 1]);
+				// Online scores arrive in hundredths, so 1234 becomes 12.34.
+				highscore[v].score = highscore[v].score / 100;
+				v++;
+				i = i + 2;
+				
+			}
+			isDone = true;
+			
+			yield break;
+		}
+		
+		public virtual System.Collections.IEnumerator setScore (highscores score)
+		{
+			WWWForm wwwForm = new WWWForm();
+			wwwForm.AddField("name", score.name);
+			// Unlike StartTiming, the score is sent without scaling, because the caller already
+			// works in hundredths.
+			wwwForm.AddField("score", (int)score.score);
+			
+			WWW www = new WWW(linkSetScore, wwwForm);
+			yield return www;
+			
+			// Reloads the online table so it shows the submitted entry.
+			StartCoroutine_Auto(getHighScores());
+			yield break;
+		}
+		
+
+		
+		
+	public virtual void Start()
+	{
+	StartCoroutine(getHighScores());
+		
+		localScore = new highscores[ 10];
+		highscore = new highscores[ 10];
+		
+		// The "setUp" key marks the one-time seeding. A stored score of 0 counts as an empty slot.
+		if (PlayerPrefs.HasKey("setUp")==false)
+		{
+		PlayerPrefs.SetFloat("h1", 0);
+		PlayerPrefs.SetFloat("h2", 0);
+		PlayerPrefs.SetFloat("h3", 0);
+		PlayerPrefs.SetFloat("h4", 0);
+		PlayerPrefs.SetFloat("h5", 0);
+		PlayerPrefs.SetFloat("h6", 0);
+		PlayerPrefs.SetFloat("h7", 0);
+		PlayerPrefs.SetFloat("h8", 0);
+		PlayerPrefs.SetFloat("h9", 0);
+		PlayerPrefs.SetFloat("h10", 0);
+		
+		PlayerPrefs.SetString("hs1", "-");
+		PlayerPrefs.SetString("hs2", "-");
+		PlayerPrefs.SetString("hs3", "-");
+		PlayerPrefs.SetString("hs4", "-");
+		PlayerPrefs.SetString("hs5", "-");
+		PlayerPrefs.SetString("hs6", "-");
+		PlayerPrefs.SetString("hs7", "-");
+		PlayerPrefs.SetString("hs8", "-");
+		PlayerPrefs.SetString("hs9", "-");
+		PlayerPrefs.SetString("hs10", "-");
+		PlayerPrefs.SetFloat("setUp", 0);
+		
+		}
+
+getLocalScore();
+
+
+			
+	}
+	
+	public virtual void Update () 
+	{
+	
+	if (StartTime)
+	Timing += Time.deltaTime;
+	// Rounds to hundredths, so 12.346 becomes 12.35.
+	Timing2 = Mathf.RoundToInt(Timing *100) * 0.01f;
+	TextTime.text = Timing2.ToString();
+	
+	if(Input.GetKeyDown(KeyCode.H))
+			{	
+			if (showScore == false)
+			showScore = true;
+			else
+			showScore = false;
+			}
+	}
+	
+	public virtual void OnTriggerEnter (Collider other)
+	{
+	
+	if (other.tag == "start")
+	{
+		StartTime = true;
+
+	}
+	else if (other.tag == "stop")
+	{
+		// Unlike StartTiming, the finish does not pause the game here. The pause starts when the
+		// name box opens.
+		StartTime = false;
+
+		
+		// The name box opens only when the time qualifies for the local table.
+		if (checkScore(Timing2) == true)
+		{
+		showName = true;
+		
+
+		}
+
+		
+	}
+
+	}
+	
+	public virtual void OnGUI()
+	{
+	
+		
+		///high Score
+			if (showScore == true)
+			{
+			GUI.BeginGroup(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 100, 1000, 1000));
+			toolbarInt = GUI.Toolbar (new Rect (0, 0, 300, 20), toolbarInt, toolbarStrings);
+			GUI.EndGroup();
+			
+				if (toolbarInt ==0)
+				{
+				GUI.BeginGroup(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 80, 1000, 1000));
+				
+				// All the HighScore
+				GUI.Box (new Rect (0,0,300,240), "HighScores");
+				
+				GUI.Label(new Rect (30, 15, 120, 20), "Name" );
+				GUI.Label(new Rect (120, 15, 120, 20), "Score" );
+				
+				i = 0;
+				while (i < 10)
+				{
+				GUI.Label(new Rect (30, i*15 + 30, 100, 20), " " + localScore[i].name );
+				GUI.Label(new Rect (120, i*15 + 30, 100, 20), " " + localScore[i].score);
+				i++;
+				
+				}
+				
+				GUI.EndGroup();
+				}
+				else if (toolbarInt ==1)
+				{
+				GUI.BeginGroup(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 80, 1000, 1000));
+				
+				// All the HighScore
+				GUI.Box (new Rect (0,0,300,240), "HighScores");
+				
+				GUI.Label(new Rect (30, 15, 120, 20), "Name" );
+				GUI.Label(new Rect (120, 15, 120, 20), "Score" );
+				
+				i = 0;
+				while (i < 10)
+				{
+				GUI.Label(new Rect (30, i*15 + 30, 100, 20), " " + highscore[i].name );
+				GUI.Label(new Rect (120, i*15 + 30, 100, 20), " " + highscore[i].score);
+				i++;
+				
+				}
+				
+				GUI.EndGroup();
+				}
+			
+			}
+			
+			
+			if (showName == true)
+			{
+			GUI.BeginGroup(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 100, 1000, 1000));
+		
+		name_ = GUI.TextField(new Rect( 10, 10, 200, 20), name_, 25);
+		
+		
+		// This runs on every GUI pass while the name box is open, so the game stays paused until
+		// Save is pressed.
+		Time.timeScale = 0;
+		if (GUI.Button(new Rect(1, 30, 300,20), "Save"))
+				{
+				// Play resumes before the score is stored.
+				Time.timeScale = 1;
+				
+				// In this class the local table holds hundredths of a second, so 12.35 is saved as
+				// 1235.
+				float holder = Timing2 * 100;
+				checkScore(holder, name_);
+				showScore = true;
+				showName = false;
+
+				}
+				
+				GUI.EndGroup();
+			}
+	
+	}
+	
+	
+	
+	///////////
+	//Functions
+	///////////////////////////////////////////////
+	
+	////////////////////////
+	//Local highscore
+	////////////////////////////////
+	public virtual void getLocalScore()
+	{
+
+			i = 1;
+			while (i <= 10)
+			{
+			string scoreKey, nameKey;
+			scoreKey = "h" + i;
+			nameKey = "hs" + i;
+			localScore[i-1] = new highscores();
+			localScore[i-1].score = PlayerPrefs.GetFloat(scoreKey);
+			localScore[i-1].name = PlayerPrefs.GetString(nameKey);
+			i++;
+			}
+	
+	
+	}
+	
+	public virtual bool checkScore (float score_)
+	{
+	
+	i = 0;
+	
+	while (i < 10)
+		{
+		if (localScore[i].score > score_ || localScore[i].score == 0)
+		return true;
+			
+		i++;
+		}
+	
+	return false;
+	
+	}
+
+	
+	/// <summary>
+	/// Overwrites the first slower or empty slot in place without shifting the rest. Setting i to
+	/// 11 ends the loop.
+	/// </summary>
+	public virtual void checkScore  (float score_, String name)
+	{
+	i = 0;
+	
+	while (i < 10)
+		{
+			if ((localScore[i].score > score_ || localScore[i].score == 0))
+			{
+			localScore[i].score = score_;
+			localScore[i].name = name;
+			saveH();
+			i = 11;
+
+			
+			}
+			i++;
+		}
+		
+	//highscoreX
+	
+	highscores scoreX = new highscores();
+	scoreX.name = name;
+	scoreX.score = score_;
+	Debug.Log( String.Empty + scoreX.score);
+	
+
+	checkScoreX(scoreX);
+	
+
+	}
+	
+
+	
+	////////////////////////////
+	//dot com
+	////////////////////////////
+	
+	public virtual void checkScoreX (highscores x)
+	{
+	// Starts at most one upload, and only if some online entry is slower or zero.
+	i = 0;
+	
+	while (i < 10)
+		{
+			
+			
+			if (highscore[i].score > x.score || highscore[i].score == 0)
+			{
+			Debug.Log("Adding");
+			
+
+			StartCoroutine_Auto(setScore (x));
+			i = 11;
+			}
+			
+			i++;
+		}
+	}
+	
+	
+	/// <summary>
+	/// Array slot k is stored under the keys "h(k+1)" and "hs(k+1)".
+	/// </summary>
+	public virtual void saveH ()
+	{
+		i = 1;
+		while (i <= 10)
+		{
+		string scoreKey, nameKey;
+		scoreKey = "h" + i;
+		nameKey = "hs" + i;
+		PlayerPrefs.SetFloat(scoreKey, localScore[i-1].score);
+		PlayerPrefs.SetString(nameKey, localScore[i-1].name);
+		i++;
+		}
+		}
+	
+	/// <summary>
+	/// Passing true lets physics move the listed bodies. Passing false makes them kinematic, so
+	/// they move only when set from script.
+	/// </summary>
+	public virtual void rigidbodyActive (bool x)
+	{
+		if (x)
+		{
+			for (int index = 0; index < rigidbodys.Length; index++)
+			{
+				rigidbodys[index].isKinematic = false;
+			}
+		}
+		else
+		{
+			for (int index = 0; index < rigidbodys.Length; index++)
+			{
+				rigidbodys[index].isKinematic = true;
+			}
+		}
+	}
+
+}
