@@ -73,7 +73,7 @@ public static class Scenes
 		skier.AddComponent<Rigidbody>();
 		skier.AddComponent<Collider>();
 		WheelCollider[] wheels = new WheelCollider[2];
-		string[] wheelNames = { "front wheel", "back wheel" };
+		string[] wheelNames = { "frontWheel", "backWheel" };
 		for (int i = 0; i < 2; i++)
 		{
 			GameObject wheel = Obj(wheelNames[i], 1000, 49, 101 - 2 * i);
@@ -117,8 +117,8 @@ public static class Scenes
 			slide.wheels = wheels;
 			slide.lateralStiffnes = 1;
 		}
-		skier.AddComponent<LeftTurnSnow>().snow = Emitter("left snow", 49).gameObject;
-		skier.AddComponent<RightTurnSnow>().snow = Emitter("right snow", 49).gameObject;
+		skier.AddComponent<LeftTurnSnow>().snow = Emitter("leftSnow", 49).gameObject;
+		skier.AddComponent<RightTurnSnow>().snow = Emitter("rightSnow", 49).gameObject;
 
 		// flat for the first 1000 in z, then 30 degrees
 		Terrain terrain = Obj("Terrain").AddComponent<Terrain>();
@@ -128,7 +128,7 @@ public static class Scenes
 		meter.Indicator = Obj("indicator").transform;
 		meter.TextSlope = Text<TextMesh>("TextSlope");
 
-		GameObject mesh = Obj("skier mesh");
+		GameObject mesh = Obj("skierMesh");
 		mesh.AddComponent<Renderer>();
 		GameObject rag = Engine.Prefab("ragdoll");
 		rag.AddComponent<Rigidbody>();
@@ -140,15 +140,15 @@ public static class Scenes
 		skier.AddComponent<legFixer>().joint = Obj("joint");
 		Obj("Bip01 Pelvis", 1000, 50, 100).AddComponent<Collider>();
 
-		GameObject cam = Obj("Main Camera", 1000, 55, 90);
+		GameObject cam = Obj("camera", 1000, 55, 90);
 		cam.AddComponent<Camera>();
 		cam.AddComponent<Rigidbody>();
-		cam.AddComponent<CameraControl>().targetPlace = Obj("camera place", 1000, 55, 92).transform;
+		cam.AddComponent<CameraControl>().targetPlace = Obj("cameraPlace", 1000, 55, 92).transform;
 		Obj("shadow").AddComponent<shadowlookdown>();
 		Obj("gravity").AddComponent<gravity>();
 
-		Obj("start gate", 1000, 50, 110, "start").AddComponent<Collider>();
-		GameObject finish = Obj("finish gate", 1000, 0, 1900, level == 4 ? "Untagged" : "stop");
+		Obj("start", 1000, 50, 110, "start").AddComponent<Collider>();
+		GameObject finish = Obj("finish", 1000, 0, 1900, level == 4 ? "Untagged" : "stop");
 		finish.AddComponent<Collider>();
 		if (level == 4) finish.AddComponent<StopTiming>().StartScript = skier.GetComponent<StartTiming>();
 		GameObject obstacle = Obj("obstacle", 1000, 40, 500);
@@ -184,14 +184,14 @@ public static class Scenes
 		runner.AddComponent<AudioSource>();
 		Obj("collider", 1000, 0.1f, 28.22866f).AddComponent<Collider>();
 
-		GameObject cam = Obj("Main Camera", 1000, 5, 20);
+		GameObject cam = Obj("camera", 1000, 5, 20);
 		cam.AddComponent<Camera>();
 		cam.AddComponent<Animation>().clips["New Animation"] = 2;
 		cam.AddComponent<AnimationPlay>();
 		runner.AddComponent<accelerometer>().cam = cam.transform;
 
 		HealthBar health = runner.AddComponent<HealthBar>();
-		GameObject bar = Obj("health bar");
+		GameObject bar = Obj("healthBar");
 		bar.AddComponent<Renderer>();
 		health.ca = bar.transform;
 		health.player = runner.transform;

@@ -70,8 +70,8 @@ public class StopTiming : MonoBehaviour
 				PlayerPrefs.SetInt(i + "HScore", (int)score_);
 				PlayerPrefs.SetString(i + "HScoreName", name_);
 				
-				score_ = 0;
-				name_ = String.Empty;
+				// the first empty slot takes the carried entry and ends the table
+				i = 10;
 			
 				}
 			

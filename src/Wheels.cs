@@ -79,4 +79,12 @@ float f = 0.06f;
  wheel.suspensionDistance = 0.01f;
  }
  }
+
+ // the arrow keys steer this wheel where Steering is set
+ public void Update () {
+ turn = 0;
+ if (Input.GetKey("left")) turn = -1;
+ if (Input.GetKey("right")) turn = 1;
+ if (Steering) GetComponent<WheelCollider>().steerAngle = turn * MaxTurn;
+ }
 }

@@ -36,6 +36,7 @@ private Rigidbody playerRigid;
         GUI.Box (new Rect (0,-20,230,141), "Menu");
         if(GUI.Button(new Rect(1,1,230,40), "Continue")) {
 			showing = false;
+			playerRigid.isKinematic = false;
 			Time.timeScale = 1;
 		}
 		if (GUI.Button(new Rect(1,41,230,40),"Back To Main")) {
