@@ -162,7 +162,7 @@ getLocalScore();
 
 		
 		// The name box opens only when the time qualifies for the local table.
-		if (checkScore(Timing2) == true)
+		if (checkScore(Timing2 * 100) == true)
 		{
 		showName = true;
 		

@@ -54,7 +54,16 @@ public sealed class ScoreServerProcess : IDisposable
 		process.OutputDataReceived += (s, e) => { lock (log) log.WriteLine(e.Data); serving.Set(); };
 		process.BeginOutputReadLine();
 		Assert.True(serving.Wait(TimeSpan.FromSeconds(20)), "the score server did not start");
-		Environment.SetEnvironmentVariable("SCORES_URL", "http://127.0.0.1:" + port + "/");
+		url = "http://127.0.0.1:" + port + "/";
+		Environment.SetEnvironmentVariable("SCORES_URL", url);
+	}
+
+	public readonly string url;
+
+	/// <summary>Adds an entry as the game's clients do.</summary>
+	public void Post(string name, int score)
+	{
+		new System.Net.Http.HttpClient().GetStringAsync(url + "?name=" + name + "&score=" + score).Wait();
 	}
 
 	public string Log { get { lock (log) return log.ToString(); } }

@@ -21,14 +21,14 @@ namespace UnityEngine
 	{
 		public static Vector3 acceleration;
 		static HashSet<string> held = new HashSet<string>(), taps = new HashSet<string>();
-		static HashSet<string> now = new HashSet<string>(), before = new HashSet<string>();
+		static HashSet<string> now = new HashSet<string>(), down = new HashSet<string>();
 		static Touch? nextTouch;
 		public static Touch[] touches = new Touch[0];
 
 		public static int touchCount { get { return touches.Length; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static bool GetKey(string name) { return now.Contains(name); }
-		public static bool GetKeyDown(string name) { return now.Contains(name) && !before.Contains(name); }
+		public static bool GetKeyDown(string name) { return down.Contains(name); }
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(key.ToString().ToLower()); }
 
 		/// <summary>The key goes down on the next frame and up after it.</summary>
@@ -40,7 +40,7 @@ namespace UnityEngine
 
 		internal static void BeginFrame()
 		{
-			before = now;
+			down = new HashSet<string>(taps.Concat(held.Except(now)));
 			now = new HashSet<string>(held.Concat(taps));
 			taps.Clear();
 			touches = nextTouch.HasValue ? new[] { nextTouch.Value } : new Touch[0];
@@ -49,7 +49,7 @@ namespace UnityEngine
 
 		internal static void Clear()
 		{
-			held.Clear(); taps.Clear(); now.Clear(); before.Clear();
+			held.Clear(); taps.Clear(); now.Clear(); down.Clear();
 			nextTouch = null;
 			touches = new Touch[0];
 			acceleration = Vector3.zero;
