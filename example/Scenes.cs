@@ -69,9 +69,7 @@ public static class Scenes
 	/// <summary>Glory Ridge (2), Summit Side (3) and Silver King (4).</summary>
 	static void SkiRun(int level)
 	{
-		GameObject skier = Obj("skier", 1000, 50, 100, "player");
-		skier.AddComponent<Rigidbody>();
-		skier.AddComponent<Collider>();
+		// the wheels start first, so that lateralSlide2's start sets the carving over theirs
 		WheelCollider[] wheels = new WheelCollider[2];
 		string[] wheelNames = { "frontWheel", "backWheel" };
 		for (int i = 0; i < 2; i++)
@@ -80,6 +78,9 @@ public static class Scenes
 			wheels[i] = wheel.AddComponent<WheelCollider>();
 			wheel.AddComponent<Wheels>().MaxTurn = 30;
 		}
+		GameObject skier = Obj("skier", 1000, 50, 100, "player");
+		skier.AddComponent<Rigidbody>();
+		skier.AddComponent<Collider>();
 
 		dynamic timing = level == 3 ? skier.AddComponent<StartTiming2>() : skier.AddComponent<StartTiming>();
 		timing.TextTime = Text<TextMesh>("TextTime");
