@@ -187,6 +187,7 @@ namespace UnityEngine
 			Time.timeScale = 1;
 			Input.Clear();
 			GUI.Clear();
+			Random.Reset();
 		}
 
 		public static void Step()

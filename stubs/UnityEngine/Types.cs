@@ -73,8 +73,10 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random source = new System.Random(1);
+		static System.Random source;
 		public static int Range(int min, int max) { return source.Next(min, max); }
+		// each run draws the same numbers
+		internal static void Reset() { source = new System.Random(1); }
 	}
 
 	public static class Physics
