@@ -45,10 +45,7 @@ public sealed class ScoreServerProcess : IDisposable
 
 	public ScoreServerProcess()
 	{
-		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-		free.Start();
-		int port = ((IPEndPoint)free.LocalEndpoint).Port;
-		free.Stop();
+		int port = FreePort();
 		process = Process.Start(new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "ScoreServer.dll") + " " + port) { RedirectStandardOutput = true });
 		ManualResetEventSlim serving = new ManualResetEventSlim();
 		process.OutputDataReceived += (s, e) => { lock (log) log.WriteLine(e.Data); serving.Set(); };
@@ -66,7 +63,24 @@ public sealed class ScoreServerProcess : IDisposable
 		new System.Net.Http.HttpClient().GetStringAsync(url + "?name=" + name + "&score=" + score).Wait();
 	}
 
-	public string Log { get { lock (log) return log.ToString(); } }
+	public static int FreePort()
+	{
+		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+		free.Start();
+		int port = ((IPEndPoint)free.LocalEndpoint).Port;
+		free.Stop();
+		return port;
+	}
+
+	/// <summary>What the server printed, once its last lines have come through the pipe.</summary>
+	public string Log
+	{
+		get
+		{
+			Thread.Sleep(200);
+			lock (log) return log.ToString();
+		}
+	}
 
 	public void Dispose()
 	{

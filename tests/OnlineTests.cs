@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+public class OnlineTests
+{
+	static int Count(string log, string text) { return log.Split('\n').Count(l => l.StartsWith(text)); }
+
+	[Fact]
+	public void HighScoresPostTheScoreAsAFormAndAsASignedQueryAndShowTheTable()
+	{
+		using ScoreServerProcess server = new ScoreServerProcess();
+		server.Post("Bea", 50);
+		Game.Start(5, "frames 3");
+		string hash = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("Alex66Glory RidgeYOUR_SECRET_KEY"))).ToLower();
+		Assert.Contains("POST /addscore.php? name=Alex&score=66", server.Log);
+		Assert.Contains("GET /addscore.php?name=Alex&score=66&run=Glory+Ridge&hash=" + hash, server.Log);
+		Assert.StartsWith("Bea/50/", Game.Get<GUIText>("HSController").text);
+	}
+
+	[Fact]
+	public void HighScoresWithNoServerPrintTheErrorsAndGoOn()
+	{
+		Environment.SetEnvironmentVariable("SCORES_URL", "http://127.0.0.1:" + ScoreServerProcess.FreePort() + "/");
+		try
+		{
+			string printed = Game.Start(5, "frames 3\nkey enter\nframes 1");
+			Assert.Contains("There was an error posting the high score: ", printed);
+			Assert.Contains("There was an error getting the high score: ", printed);
+			Assert.Equal("Loading Scores", Game.Get<GUIText>("HSController").text);
+			Assert.True(Game.Get<AddScore>("AddScore").userHasHitOk);
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("SCORES_URL", null);
+		}
+	}
+
+	[Fact]
+	public void DbConnectReadsTheTablePostsItsScoreAndReadsItAgain()
+	{
+		using ScoreServerProcess server = new ScoreServerProcess();
+		server.Post("Bea", 50);
+		Game.Start(5, "frames 1");
+		dbConnect db = Game.Get<dbConnect>("dbConnect");
+		Assert.Equal("Bea", db.highscore[0].name);
+		Assert.Equal(50, db.highscore[0].score);
+		Game.Do("frames 3");
+		Assert.Contains("POST /addscore.php name=Jordan&score=87", server.Log);
+		Assert.Contains(db.highscore, h => h.name == "Jordan" && h.score == 87);
+	}
+
+	// A one-second run beats Ann's 12.34 s: it is sent once, in hundredths, and the table is read again.
+	[Theory]
+	[InlineData(2)]
+	[InlineData(3)]
+	public void SkiRunsShowTheOnlineTableInSecondsAndUploadABetterTimeOnce(int level)
+	{
+		using ScoreServerProcess server = new ScoreServerProcess();
+		server.Post("Ann", 1234);
+		Game.Start(level, "frames 2\ntrigger skier start\nframes 50\ntrigger skier finish\nframes 2\nclick 400 320\nframes 3\nclick 600 294\nframes 1");
+		Assert.Contains(GUI.lastFrame, r => r.text == " 12.34");
+		Assert.Contains(GUI.lastFrame, r => r.text == " Your Name");
+		Assert.Equal(1, Count(server.Log, "POST"));
+		Assert.Contains("POST /addscore.php name=Your+Name&score=100", server.Log);
+		Assert.Equal(2, Count(server.Log, "GET /display.php"));
+	}
+
+	[Fact]
+	public void ATimeThatBeatsNoOnlineEntryIsNotUploaded()
+	{
+		using ScoreServerProcess server = new ScoreServerProcess();
+		for (int i = 0; i < 10; i++) server.Post("Fast", 50);
+		Game.Start(2, "frames 2\ntrigger skier start\nframes 50\ntrigger skier finish\nframes 2\nclick 400 320\nframes 3");
+		Assert.Equal(1f, PlayerPrefs.GetFloat("h1"));
+		Assert.Equal(0, Count(server.Log, "POST"));
+	}
+}
