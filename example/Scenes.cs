@@ -51,11 +51,11 @@ public static class Scenes
 		return o;
 	}
 
-	static T Text<T>(string name) where T : Component, new()
+	static TextMesh Text(string name)
 	{
 		GameObject o = Obj(name);
 		o.AddComponent<Renderer>();
-		return o.AddComponent<T>();
+		return o.AddComponent<TextMesh>();
 	}
 
 	static ParticleEmitter Emitter(string name, float y)
@@ -83,8 +83,8 @@ public static class Scenes
 		skier.AddComponent<Collider>();
 
 		dynamic timing = level == 3 ? skier.AddComponent<StartTiming2>() : skier.AddComponent<StartTiming>();
-		timing.TextTime = Text<TextMesh>("TextTime");
-		timing.TextHi = Text<TextMesh>("TextHi");
+		timing.TextTime = Text("TextTime");
+		timing.TextHi = Text("TextHi");
 		timing.linkGetScore = scores + "display.php";
 		timing.linkSetScore = scores + "addscore.php";
 		if (level == 3) timing.rigidbodys = new[] { skier.rigidbody };
@@ -127,7 +127,7 @@ public static class Scenes
 		slope meter = skier.AddComponent<slope>();
 		meter.activeTerrain = terrain;
 		meter.Indicator = Obj("indicator").transform;
-		meter.TextSlope = Text<TextMesh>("TextSlope");
+		meter.TextSlope = Text("TextSlope");
 
 		GameObject mesh = Obj("skierMesh");
 		mesh.AddComponent<Renderer>();
