@@ -15,7 +15,7 @@ public class AddScore : MonoBehaviour {
 	
 
 	public void Update(){
-		if (Input.GetKeyDown("enter")) userHasHitOk=true;
+		if (Input.GetKeyDown("enter") || Input.GetKeyDown("return")) userHasHitOk=true;
 	}
 	//gui is used to get the player name
 	public void  OnGUI (){

@@ -26,7 +26,7 @@ public class AdjustHeight : MonoBehaviour {
 
 			objects[2].rigidbody.isKinematic=true;
 
-			float newy= objects[0].transform.position.y-vSliderValue/10; // new target position for platform
+			float newy= objects[0].transform.position.y-vSliderValue/10f; // new target position for platform
 
 
 			Vector3 platformPos = objects[1].transform.position;
@@ -39,13 +39,13 @@ public class AdjustHeight : MonoBehaviour {
 			objects[2].rigidbody.isKinematic=false;
 
 
-			float emmiterheight = cachedTransform.transform.position.y+vSliderValue/10;
+			float emmiterheight = cachedTransform.transform.position.y+vSliderValue/10f;
 			Vector3 emmiterPos = particleEmmiterObj.transform.position;
 			emmiterPos.y = emmiterheight;
 			particleEmmiterObj.transform.position = emmiterPos;
 			if(emitParticles==true){
-				emmiters.minEmission= emmiters.minEmission*particlesFactor*(vSliderValue/100);
-				emmiters.maxEmission= emmiters.maxEmission*particlesFactor*(vSliderValue/100);
+				emmiters.minEmission= emmiters.minEmission*particlesFactor*(vSliderValue/100f);
+				emmiters.maxEmission= emmiters.maxEmission*particlesFactor*(vSliderValue/100f);
 			}
 		}
 		// if player is moving

@@ -27,7 +27,7 @@ using UnityEngine;
 			derivative = (Err - previous_error) / Time.fixedDeltaTime;
 			output = Kp * Err.magnitude + Ki * integral.magnitude + Kd * derivative.magnitude;
 			previous_error = Err;
-			rigidbody.AddForce (Kp * Err.magnitude, Ki * integral.magnitude, Kd * derivative.magnitude);
+			rigidbody.AddForce (Err * Kp + integral * Ki + derivative * Kd);
 		} else {
 			GameObject player = GameObject.FindWithTag("player");
 			target = player.transform;

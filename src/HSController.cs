@@ -14,7 +14,7 @@ public class HSController : MonoBehaviour {
 	public WWW hs_get;
 
 	public void Update () {
-		if (Input.GetKeyDown("enter")) userHasHitOk = true;
+		if (Input.GetKeyDown("enter") || Input.GetKeyDown("return")) userHasHitOk = true;
 	}
 
 	public void Start () {

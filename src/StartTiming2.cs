@@ -52,7 +52,7 @@ public class StartTiming2 : MonoBehaviour
 			highscore = new highscores[scoreArray.Length / 2];
 			int v= 0;
 			i = 0;
-			while (i < scoreArray.Length)
+			while (i + 1 < scoreArray.Length)
 			{
 				highscore[v] = new highscores();
 				highscore[v].name = scoreArray[i];
@@ -217,7 +217,7 @@ getLocalScore();
 				GUI.Label(new Rect (120, 15, 120, 20), "Score" );
 				
 				i = 0;
-				while (i < 10)
+				while (i < 10 && i < highscore.Length && highscore[i] != null)
 				{
 				GUI.Label(new Rect (30, i*15 + 30, 100, 20), " " + highscore[i].name );
 				GUI.Label(new Rect (120, i*15 + 30, 100, 20), " " + highscore[i].score);
@@ -348,14 +348,15 @@ getLocalScore();
 	
 	public virtual void checkScoreX (highscores x)
 	{
-	// Starts at most one upload, and only if some online entry is slower or zero.
+	// Starts at most one upload, and only if some online entry is slower, zero or missing. The online
+	// table is in seconds and x in hundredths.
 	i = 0;
 	
 	while (i < 10)
 		{
 			
 			
-			if (highscore[i].score > x.score || highscore[i].score == 0)
+			if (i >= highscore.Length || highscore[i] == null || highscore[i].score * 100 > x.score || highscore[i].score == 0)
 			{
 			Debug.Log("Adding");
 			

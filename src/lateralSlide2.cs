@@ -12,8 +12,8 @@ public WheelFrictionCurve lateralSlide;
 public float lateralStiffnes;
  
  public void Start () {
- // The curve is written to the wheels only here. At grip 100, this gives slips of 10 and 20 and
- // values of 200 and 100.
+ // The curve is written to the wheels here, at start and when the slider moves. At grip 100, this
+ // gives slips of 10 and 20 and values of 200 and 100.
  lateralSlide.extremumSlip = 0.1f * lateralSlideGrip;
  lateralSlide.extremumValue = 2* lateralSlideGrip;
  lateralSlide.asymptoteSlip = 0.2f * lateralSlideGrip;
@@ -25,7 +25,8 @@ public float lateralStiffnes;
  }
  }
 public void OnGUI () {
- // Slider changes update only the field, so the wheels are not changed.
+ float lastGrip = lateralSlideGrip;
  lateralSlideGrip = GUI.HorizontalSlider(new Rect(Screen.width - 110, 150, 100, 50), lateralSlideGrip, 100.0f, 0.0f);
+ if (lateralSlideGrip != lastGrip) Start();
 }
 }

@@ -33,6 +33,7 @@ speed = true;
 if(PONMenu.speed < 150){
 PONMenu.speed += 2;}
 break;
+case TouchPhase.Canceled:
 case TouchPhase.Ended:
 speed = false;
 break;

@@ -62,10 +62,12 @@ public class HandlingTests
 	}
 
 	[Fact]
-	public void SummitSideSetsTheCarvingAtStartAndItsSliderLeavesTheWheels()
+	public void SummitSideSetsTheCarvingAtStartAndFromItsSlider()
 	{
-		Game.Start(3, "frames 1\nclick 960 170\nframes 2");
+		Game.Start(3, "frames 1");
 		Assert.Equal(new WheelFrictionCurve { extremumSlip = 10, extremumValue = 200, asymptoteSlip = 20, asymptoteValue = 100, stiffness = 1 }, Game.Get<WheelCollider>("backWheel").sidewaysFriction);
+		Game.Do("click 964 170\nframes 2");
+		Assert.Equal(new WheelFrictionCurve { extremumSlip = 5, extremumValue = 100, asymptoteSlip = 10, asymptoteValue = 50, stiffness = 1 }, Game.Get<WheelCollider>("backWheel").sidewaysFriction);
 	}
 
 	[Fact]
@@ -73,9 +75,9 @@ public class HandlingTests
 	{
 		Game.Start(2, "frames 1\nclick 889 120\nframes 2");
 		Assert.Contains(GUI.lastFrame, r => r.text == "New Snow: 35 cm");
-		Assert.Equal(47, Engine.Find("platform").transform.position.y);
+		Assert.Equal(46.5f, Engine.Find("platform").transform.position.y);
 		Assert.Equal(47.5f, Engine.Find("lift").transform.position.y);
-		Assert.Equal(53, Engine.Find("snow").transform.position.y);
+		Assert.Equal(53.5f, Engine.Find("snow").transform.position.y);
 		Game.Do("set skier Rigidbody.velocity 0,0,10\nframes 1");
 		Assert.Equal(215, Game.Get<ParticleEmitter>("snow").minEmission);
 		Assert.Equal(375, Game.Get<ParticleEmitter>("snow").maxEmission);
@@ -98,7 +100,8 @@ public class HandlingTests
 		CameraControl cam = Game.Get<CameraControl>("camera");
 		Assert.Same(Engine.Find("skier").transform, cam.target);
 		Assert.Equal(45, Game.Get<Transform>("camera").eulerAngles.y, 3);
-		Assert.True(Game.Get<Rigidbody>("camera").force.x > 0);
+		// the error (0, 0, 2) with its integral over one step and its derivative from zero
+		Assert.Equal(new Vector3(0, 0, 2 + 0.04f + 100), Game.Get<Rigidbody>("camera").force);
 		Assert.Equal(90, Game.Get<Transform>("shadow").eulerAngles.x, 3);
 	}
 

@@ -53,20 +53,45 @@ public class OnlineTests
 		Assert.Contains(db.highscore, h => h.name == "Jordan" && h.score == 87);
 	}
 
-	// A one-second run beats Ann's 12.34 s: it is sent once, in hundredths, and the table is read again.
+	// A one-second run beats the ten entries of Ann's 12.34 s: it is sent once, in hundredths, and the
+	// table is read again.
 	[Theory]
 	[InlineData(2)]
 	[InlineData(3)]
 	public void SkiRunsShowTheOnlineTableInSecondsAndUploadABetterTimeOnce(int level)
 	{
 		using ScoreServerProcess server = new ScoreServerProcess();
-		server.Post("Ann", 1234);
+		for (int i = 0; i < 10; i++) server.Post("Ann", 1234);
 		Game.Start(level, "frames 2\ntrigger skier start\nframes 50\ntrigger skier finish\nframes 2\nclick 400 320\nframes 3\nclick 600 294\nframes 1");
 		Assert.Contains(GUI.lastFrame, r => r.text == " 12.34");
 		Assert.Contains(GUI.lastFrame, r => r.text == " Your Name");
 		Assert.Equal(1, Count(server.Log, "POST"));
 		Assert.Contains("POST /addscore.php name=Your+Name&score=100", server.Log);
 		Assert.Equal(2, Count(server.Log, "GET /display.php"));
+	}
+
+	// With no server the online table is empty: Save still stores the time, closes the name box and
+	// shows the tables, and the empty online tab draws no rows.
+	[Theory]
+	[InlineData(2)]
+	[InlineData(3)]
+	public void SkiRunsWithNoServerSaveAndShowAnEmptyOnlineTable(int level)
+	{
+		Environment.SetEnvironmentVariable("SCORES_URL", "http://127.0.0.1:" + ScoreServerProcess.FreePort() + "/");
+		try
+		{
+			string printed = Game.Start(level, "frames 2\ntrigger skier start\nframes 50\ntrigger skier finish\nframes 2\nclick 400 320\nframes 3\nclick 600 294\nframes 1");
+			dynamic timing = level == 2 ? Game.Get<StartTiming>("skier") : Game.Get<StartTiming2>("skier");
+			Assert.DoesNotContain("Exception", printed);
+			Assert.True(timing.isDone && timing.showScore && !timing.showName);
+			Assert.Equal(1, timing.toolbarInt);
+			Assert.Contains(GUI.lastFrame, r => r.text == "Score");
+			Assert.NotEqual(0f, PlayerPrefs.GetFloat("h1"));
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("SCORES_URL", null);
+		}
 	}
 
 	[Fact]

@@ -97,7 +97,7 @@ namespace UnityEngine
 		public Vector3 centerOfMass;
 		public Vector3 force;
 		public Vector3 relativeTorque;
-		public void AddForce(float x, float y, float z) { force = force + new Vector3(x, y, z); }
+		public void AddForce(Vector3 f) { force = force + f; }
 		public void AddRelativeTorque(Vector3 torque) { relativeTorque = relativeTorque + torque; }
 	}
 
