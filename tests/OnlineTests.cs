@@ -7,7 +7,18 @@ using Xunit;
 
 public class OnlineTests
 {
+	// a one-second run on a ski level, saved under the name in the box
+	const string RunAndSave = "frames 2\ntrigger skier start\nframes 50\ntrigger skier finish\nframes 2\nclick 400 320\nframes 3";
+
 	static int Count(string log, string text) { return log.Split('\n').Count(l => l.StartsWith(text)); }
+
+	/// <summary>Runs the test with SCORES_URL at a port where nothing listens.</summary>
+	static void NoServer(Action test)
+	{
+		Environment.SetEnvironmentVariable("SCORES_URL", "http://127.0.0.1:" + ScoreServerProcess.FreePort() + "/");
+		try { test(); }
+		finally { Environment.SetEnvironmentVariable("SCORES_URL", null); }
+	}
 
 	[Fact]
 	public void HighScoresPostTheScoreAsAFormAndAsASignedQueryAndShowTheTable()
@@ -24,19 +35,14 @@ public class OnlineTests
 	[Fact]
 	public void HighScoresWithNoServerPrintTheErrorsAndGoOn()
 	{
-		Environment.SetEnvironmentVariable("SCORES_URL", "http://127.0.0.1:" + ScoreServerProcess.FreePort() + "/");
-		try
+		NoServer(() =>
 		{
 			string printed = Game.Start(5, "frames 3\nkey enter\nframes 1");
 			Assert.Contains("There was an error posting the high score: ", printed);
 			Assert.Contains("There was an error getting the high score: ", printed);
 			Assert.Equal("Loading Scores", Game.Get<GUIText>("HSController").text);
 			Assert.True(Game.Get<AddScore>("AddScore").userHasHitOk);
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("SCORES_URL", null);
-		}
+		});
 	}
 
 	[Fact]
@@ -62,7 +68,7 @@ public class OnlineTests
 	{
 		using ScoreServerProcess server = new ScoreServerProcess();
 		for (int i = 0; i < 10; i++) server.Post("Ann", 1234);
-		Game.Start(level, "frames 2\ntrigger skier start\nframes 50\ntrigger skier finish\nframes 2\nclick 400 320\nframes 3\nclick 600 294\nframes 1");
+		Game.Start(level, RunAndSave + "\nclick 600 294\nframes 1");
 		Assert.Contains(GUI.lastFrame, r => r.text == " 12.34");
 		Assert.Contains(GUI.lastFrame, r => r.text == " Your Name");
 		Assert.Equal(1, Count(server.Log, "POST"));
@@ -77,21 +83,16 @@ public class OnlineTests
 	[InlineData(3)]
 	public void SkiRunsWithNoServerSaveAndShowAnEmptyOnlineTable(int level)
 	{
-		Environment.SetEnvironmentVariable("SCORES_URL", "http://127.0.0.1:" + ScoreServerProcess.FreePort() + "/");
-		try
+		NoServer(() =>
 		{
-			string printed = Game.Start(level, "frames 2\ntrigger skier start\nframes 50\ntrigger skier finish\nframes 2\nclick 400 320\nframes 3\nclick 600 294\nframes 1");
+			string printed = Game.Start(level, RunAndSave + "\nclick 600 294\nframes 1");
 			dynamic timing = level == 2 ? Game.Get<StartTiming>("skier") : Game.Get<StartTiming2>("skier");
 			Assert.DoesNotContain("Exception", printed);
 			Assert.True(timing.isDone && timing.showScore && !timing.showName);
 			Assert.Equal(1, timing.toolbarInt);
 			Assert.Contains(GUI.lastFrame, r => r.text == "Score");
 			Assert.NotEqual(0f, PlayerPrefs.GetFloat("h1"));
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("SCORES_URL", null);
-		}
+		});
 	}
 
 	[Fact]
@@ -99,7 +100,7 @@ public class OnlineTests
 	{
 		using ScoreServerProcess server = new ScoreServerProcess();
 		for (int i = 0; i < 10; i++) server.Post("Fast", 50);
-		Game.Start(2, "frames 2\ntrigger skier start\nframes 50\ntrigger skier finish\nframes 2\nclick 400 320\nframes 3");
+		Game.Start(2, RunAndSave);
 		Assert.Equal(1f, PlayerPrefs.GetFloat("h1"));
 		Assert.Equal(0, Count(server.Log, "POST"));
 	}
