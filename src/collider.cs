@@ -136,8 +136,7 @@ public class kill : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool s = true;
-		if (HealthBar.clearing == s)
+		if (HealthBar.clearing)
 		{
 			// On reset, objects past z 2000 are removed and the spawn counters restart, so mult
 			// rebuilds from z 2000.
@@ -206,8 +205,8 @@ public class mult : MonoBehaviour
 		{
 			// Ending the clear lets obstacles spawn again.
 			HealthBar.clearing = false;
-			Transform terrainClone = (Transform) Instantiate(terrain, new Vector3(0, 0, gap), Quaternion.identity);
-			Transform planeClone = (Transform) Instantiate(plane, new Vector3(1000, 0.1f, gap + 1000), Quaternion.identity);
+			Instantiate(terrain, new Vector3(0, 0, gap), Quaternion.identity);
+			Instantiate(plane, new Vector3(1000, 0.1f, gap + 1000), Quaternion.identity);
 			gap = gap + 2000;
 			n = n + 1;
 		}
@@ -268,27 +267,27 @@ public class obstacles : MonoBehaviour
 			rand = Random.Range(0, 1000);
 			if (rand < 200)
 			{
-				Transform t2Clone = (Transform) Instantiate(tree2, new Vector3(957, 0, gap), Quaternion.identity);
+				Instantiate(tree2, new Vector3(957, 0, gap), Quaternion.identity);
 			}
 			else if (rand < 300)
 			{
-				Transform s2Clone = (Transform) Instantiate(sign2, new Vector3(993, 5, gap), Quaternion.identity);
+				Instantiate(sign2, new Vector3(993, 5, gap), Quaternion.identity);
 			}
 			else if (rand < 550)
 			{
-				Transform b1 = (Transform) Instantiate(boat1, new Vector3(1095, 0, gap), Quaternion.identity);
+				Instantiate(boat1, new Vector3(1095, 0, gap), Quaternion.identity);
 			}
 			else if (rand < 650)
 			{
-				Transform bClone = (Transform) Instantiate(bridge, new Vector3(966, 0, gap), Quaternion.Euler(0, 90, 0));
+				Instantiate(bridge, new Vector3(966, 0, gap), Quaternion.Euler(0, 90, 0));
 			}
 			else if (rand < 900)
 			{
-				Transform tClone = (Transform) Instantiate(tree, new Vector3(957, 0, gap), Quaternion.identity);
+				Instantiate(tree, new Vector3(957, 0, gap), Quaternion.identity);
 			}
 			else
 			{
-				Transform sClone = (Transform) Instantiate(sign, new Vector3(993, 5, gap), Quaternion.identity);
+				Instantiate(sign, new Vector3(993, 5, gap), Quaternion.identity);
 			}
 			// Obstacles are 300 apart: 500, 800, … up to 3200 for the tenth.
 			gap = gap + ogap;
@@ -311,7 +310,7 @@ public class textsize : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		((GUIText) gameObject.guiElement.guiText).fontSize = (int) Screen.height / 12;
+		gameObject.guiElement.guiText.fontSize = Screen.height / 12;
 	}
 	
 	
