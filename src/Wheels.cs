@@ -24,12 +24,11 @@ public int MaxTurn;
  public void  Start () {
  // Requires a WheelCollider on this object.
  WheelCollider wheel = GetComponent<WheelCollider>();
- float a = 0.14f;
  /////////////////SIMPLE WHEEL STABILIZER/////////////////////
  WheelFrictionCurve forward = wheel.forwardFriction;
  // WheelFrictionCurve and JointSpring are structs, so each change is made on a copy and then
  // assigned back to the collider.
- forward.stiffness = a;
+ forward.stiffness = 0.14f;
  wheel.forwardFriction = forward;
  forward = wheel.forwardFriction;
  forward.asymptoteValue = 5000;
@@ -38,29 +37,24 @@ public int MaxTurn;
  WheelFrictionCurve sideways = wheel.sidewaysFriction;
  sideways.asymptoteValue = 5000;
  wheel.sidewaysFriction = sideways;
- float b = 0.02f;
  sideways = wheel.sidewaysFriction;
- sideways.stiffness = b;
+ sideways.stiffness = 0.02f;
  wheel.sidewaysFriction = sideways;
  ///////////////VERY BASIC SUSPENSION PARAMETERS////////////
- float c = 15000;
  JointSpring spring = wheel.suspensionSpring;
- spring.spring = c;
+ spring.spring = 15000;
  wheel.suspensionSpring = spring;
- float d = 100;
  spring = wheel.suspensionSpring;
- spring.damper = d;
+ spring.damper = 100;
  wheel.suspensionSpring = spring;
  wheel.suspensionDistance = 0.01f;
  ///////////////DRIFT////////////////////////////////////////
  if(Drive){
- float e = 0.04f;
  forward = wheel.forwardFriction;
- forward.stiffness = e;
+ forward.stiffness = 0.04f;
  wheel.forwardFriction = forward;
-float f = 0.06f;
  sideways = wheel.sidewaysFriction;
- sideways.stiffness = f;
+ sideways.stiffness = 0.06f;
  wheel.sidewaysFriction = sideways;
  forward = wheel.forwardFriction;
  forward.asymptoteValue = 5000;
@@ -68,13 +62,11 @@ float f = 0.06f;
  sideways = wheel.sidewaysFriction;
  sideways.asymptoteValue = 5000;
  wheel.sidewaysFriction = sideways;
- float g = 15000;
  spring = wheel.suspensionSpring;
- spring.spring = g;
+ spring.spring = 15000;
  wheel.suspensionSpring = spring;
- float h = 100;
  spring = wheel.suspensionSpring;
- spring.damper = h;
+ spring.damper = 100;
  wheel.suspensionSpring = spring;
  wheel.suspensionDistance = 0.01f;
  }
