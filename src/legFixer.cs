@@ -7,10 +7,8 @@ public GameObject joint;
 
 public void Update(){
 // Each frame, this copies the z rotation to the joint and leaves its x and y untouched.
-float ZAngle = transform.eulerAngles.z;
-
 Vector3 newVec = joint.transform.eulerAngles;
-newVec.z = ZAngle;
+newVec.z = transform.eulerAngles.z;
 joint.transform.eulerAngles = newVec;
 
 }

@@ -22,12 +22,10 @@ public TextMesh TextSlope;
 		normal = activeTerrain.terrainData.GetSteepness((transform.position.x)/2000, (transform.position.z)/2000);
 		// The indicator tilts by the negative steepness, while the text shows it rounded to a
 		// whole number.
-		float a = -normal;
 		
 		 Vector3 newVec = Indicator.localEulerAngles;
-        newVec.z = a;
+        newVec.z = -normal;
         Indicator.localEulerAngles = newVec;
-		int b = Mathf.RoundToInt(normal);
-		TextSlope.text = b.ToString();
+		TextSlope.text = Mathf.RoundToInt(normal).ToString();
 	}
 }
