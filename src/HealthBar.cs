@@ -24,7 +24,7 @@ public class HealthBar : MonoBehaviour
 		clearing= false;
 	}
 	public void  Update (){
-		if(Mathf.Round(transform.position.z)%4==0)scoreui.text="Score: "+Mathf.Round(transform.position.z)/2+string.Empty	;
+		if(Mathf.Round(transform.position.z)%4==0)scoreui.text="Score: "+Mathf.Round(transform.position.z)/2;
 	float col= 1-(Health/100);
 	Color c= ca.renderer.material.color;
 	c.r=col;

@@ -46,10 +46,9 @@ public class StartTiming : MonoBehaviour
 			isDone = false;
 			WWW www = new WWW(linkGetScore);
 			yield return www;
-			var oneString = www.text;
 			// The reply is read as name/score pairs split on '/', so "Ann/1234/Bob/1500" gives two
 			// entries.
-			string[]  scoreArray = oneString.Split(new char[]{"/"[0]});
+			string[]  scoreArray = www.text.Split('/');
 			highscore = new highscores[scoreArray.Length / 2];
 			int v= 0;
 			i = 0;

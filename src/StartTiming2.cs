@@ -46,9 +46,8 @@ public class StartTiming2 : MonoBehaviour
 			isDone = false;
 			WWW www = new WWW(linkGetScore);
 			yield return www;
-			var oneString = www.text;
 			// The reply is read as name/score pairs split on '/'.
-			string[]  scoreArray = oneString.Split(new char[]{"/"[0]});
+			string[]  scoreArray = www.text.Split('/');
 			highscore = new highscores[scoreArray.Length / 2];
 			int v= 0;
 			i = 0;
@@ -248,8 +247,7 @@ getLocalScore();
 				
 				// In this class the local table holds hundredths of a second, so 12.35 is saved as
 				// 1235.
-				float holder = Timing2 * 100;
-				checkScore(holder, name_);
+				checkScore(Timing2 * 100, name_);
 				showScore = true;
 				showName = false;
 
@@ -315,7 +313,7 @@ getLocalScore();
 	
 	while (i < 10)
 		{
-			if ((localScore[i].score > score_ || localScore[i].score == 0))
+			if (localScore[i].score > score_ || localScore[i].score == 0)
 			{
 			localScore[i].score = score_;
 			localScore[i].name = name;
@@ -332,7 +330,7 @@ getLocalScore();
 	highscores scoreX = new highscores();
 	scoreX.name = name;
 	scoreX.score = score_;
-	Debug.Log( String.Empty + scoreX.score);
+	Debug.Log(scoreX.score);
 	
 
 	checkScoreX(scoreX);

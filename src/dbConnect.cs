@@ -37,7 +37,7 @@ string getHighScore = getScore.text;
 
 // The response should be name/score pairs split by '/'. A trailing unpaired item is skipped, and a
 // non-numeric score makes int.Parse throw.
-string[] data = getHighScore.Split("/"[0]);
+string[] data = getHighScore.Split('/');
 
 highscore = new highscores[data.Length/2];
 
