@@ -25,12 +25,6 @@ public class StopTiming : MonoBehaviour
 	
 	public virtual void AddScore (String name, float score)
 	{
-		 float score_;
-		 String name_ = null;
-		score_ = score;
-		name_ = name;
-		
-		
 		// Keeps "0HScore" to "9HScore" in ascending order. A lower time takes a slot and carries
 		// the displaced entry down to the next one. Ties keep the older entry, and times are
 		// truncated, so 12.9 is stored as 12.
@@ -42,7 +36,7 @@ public class StopTiming : MonoBehaviour
 			
 				
 				// stored score is not bigger than the new score
-				if (PlayerPrefs.GetInt(i + "HScore") <= score_)
+				if (PlayerPrefs.GetInt(i + "HScore") <= score)
 				{
 				//do nothing
 				}
@@ -50,25 +44,22 @@ public class StopTiming : MonoBehaviour
 				// Store and run
 				
 				//Store current one
-				float score__;
-				String name__ = null;
-
-				score__ = PlayerPrefs.GetInt(i + "HScore");
-				name__ = PlayerPrefs.GetString(i + "HScoreName");
+				float storedScore = PlayerPrefs.GetInt(i + "HScore");
+				String storedName = PlayerPrefs.GetString(i + "HScoreName");
 				
 				
 				//save the new high score
-				PlayerPrefs.SetInt(i + "HScore", (int)score_);
-				PlayerPrefs.SetString(i + "HScoreName", name_);
+				PlayerPrefs.SetInt(i + "HScore", (int)score);
+				PlayerPrefs.SetString(i + "HScoreName", name);
 				
-				 score_ = score__;
-				 name_ = name__;
+				 score = storedScore;
+				 name = storedName;
 
 					}
 			}
 			else{
-				PlayerPrefs.SetInt(i + "HScore", (int)score_);
-				PlayerPrefs.SetString(i + "HScoreName", name_);
+				PlayerPrefs.SetInt(i + "HScore", (int)score);
+				PlayerPrefs.SetString(i + "HScoreName", name);
 				
 				// the first empty slot takes the carried entry and ends the table
 				i = 10;
