@@ -11,7 +11,7 @@ public int i;
  public WheelFrictionCurve dw;
  public float lateralStiffnes;
   
- private float lastUpdate2;
+ private float lastUpdate;
  public void OnGUI() {
     GUI.Box(new Rect (Screen.width - 210,130,150,40), "Carving Strength: " + lateralSlideGrip + "%");
     // The slider runs from 100 down to 0, and its value is truncated to a whole percent.
@@ -22,9 +22,9 @@ public int i;
     public void Update () {
     // The curve is rebuilt only when the slider value changes. At grip 50, this gives slips of 5
     // and 10 and values of 100 and 50.
-    if(lastUpdate2 != lateralSlideGrip){
+    if(lastUpdate != lateralSlideGrip){
     
-        lastUpdate2 = lateralSlideGrip;
+        lastUpdate = lateralSlideGrip;
  dw.extremumSlip = 0.1f * lateralSlideGrip;
  dw.extremumValue = 2* lateralSlideGrip;
 dw.asymptoteSlip = 0.2f * lateralSlideGrip;
